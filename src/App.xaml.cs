@@ -193,10 +193,9 @@ namespace MethodicPublicator
                         MethodicPublicator.Properties.Settings.Default.DbConnectionString = dbConnectionString;
                         MethodicPublicator.Properties.Settings.Default.Save();
                     }
-                    catch (Exception) // поймали новую ошибку
+                    catch (Exception newEx) // поймали новую ошибку
                     {
-                        // This logs the first connection error again, and the message shown on the
-                        // next pass is also the first error's.
+                        ex = newEx;
                         CommonLib.ApplicationLogger.Log(ex);
                         dbInitCompleted = false;
                     }

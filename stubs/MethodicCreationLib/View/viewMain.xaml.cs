@@ -1,0 +1,11 @@
+// Replacement for the maker's MethodicCreationLib: the main window's content.
+namespace MethodicCreationLib.View
+{
+    public partial class viewMain
+    {
+        public viewMain()
+        {
+            InitializeComponent();
+        }
+    }
+}
