@@ -29,14 +29,9 @@ namespace DataAccess.Entities
 
         public static void Initialize(string dbConnectionString, string providerName)
         {
-            DbProviderFactory providerFactory = DbProviderFactories.GetFactory(providerName);
-            using (DbConnection connection = providerFactory.CreateConnection())
-            {
-                connection.ConnectionString = dbConnectionString;
-                connection.Open();
-            }
-            factory = providerFactory;
+            factory = DbProviderFactories.GetFactory(providerName);
             connectionString = dbConnectionString;
+            Open().Dispose();
         }
 
         public static User FindUser(E_UserSystem system, string login, string password)
