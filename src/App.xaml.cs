@@ -29,9 +29,9 @@ namespace MethodicPublicator
     {
         static App()
         {
-            // Marker file next to the executable: settings are upgraded from an earlier user
-            // config once, then the file stops the upgrade on later starts.
-            string fileTouchPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "upgraded");
+            // Marker file beside the user's config: each user's settings are upgraded from an earlier
+            // user config once, then the file stops the upgrade on later starts.
+            string fileTouchPath = Path.Combine(Path.GetDirectoryName(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath), "upgraded");
 
             if (!File.Exists(fileTouchPath))
             {
@@ -40,6 +40,7 @@ namespace MethodicPublicator
 
                 // Written only after Save succeeds, so a failed upgrade is retried on the next
                 // start.
+                Directory.CreateDirectory(Path.GetDirectoryName(fileTouchPath));
                 File.WriteAllText(fileTouchPath, "ok");
             }
 
@@ -304,7 +305,7 @@ namespace MethodicPublicator
         /// <param name="contents"></param>
         public void Log(Exception contents, LogLevel level)
         {
-            ApplicationLogger.Log(contents);
+            ApplicationLogger.Log(contents, level);
         }
 
         /// <summary>

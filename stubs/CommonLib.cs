@@ -33,6 +33,7 @@ namespace CommonLib
 
         public static void Log(string contents) { Write(LogLevel.Information, contents); }
         public static void Log(Exception contents) { Write(LogLevel.Error, contents.ToString()); }
+        public static void Log(Exception contents, LogLevel level) { Write(level, contents.ToString()); }
         public static void Warning(string contents) { Write(LogLevel.Warning, contents); }
         public static void Error(string contents) { Write(LogLevel.Error, contents); }
         public static void Information(string contents) { Write(LogLevel.Information, contents); }
