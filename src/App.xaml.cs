@@ -149,7 +149,7 @@ namespace MethodicPublicator
                 {
                     // Opens the per-user config file that the settings editor writes to.
                     System.Configuration.Configuration configFile = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal);
-                    return new vmSettingsEdit(configFile, (ApplicationSettingsBase)MethodicPublicator.Properties.Settings.Default);
+                    return new vmSettingsEdit(configFile, MethodicPublicator.Properties.Settings.Default);
                 });
                     settingsFunction.SystemName = "Settings";
                     settingsFunction.Name = "Настройки";
